@@ -87,6 +87,7 @@ public class KameraTavaf : MonoBehaviour {
 		AdimEgimAcisi = 0;
 		AdimDonmeAcisi = 0;
 		AdimUzaklik = 0f;
+		XZK_hesaplandi = false;
 
 		try
 		{

@@ -45,7 +45,12 @@ public class webPerdesi : MonoBehaviour
     }
     public void Olustur(string url, UniWebViewEdgeInsets ebad)
     {
-
+        _URL = url;
+        kon_Yukari = ebad.top;
+        kon_Sol = ebad.left;
+        kon_Asagi = ebad.bottom;
+        kon_sag = ebad.right;
+        Olustur();
     }
 
     void OnLoadComplete_SmartCAB(UniWebView webView, bool success, string errorMessage)
