@@ -17,12 +17,12 @@ public class Motor
     bool basladi;
     object sonDeger;
 
-    // Clears the previous scene and the engine's state, then builds the named one (null if unknown).
+    // Clears the previous scene and the engine's state but the keys held, as a level load does, then
+    // builds the named one (null if unknown).
     public static Motor Kur(string sahne, params string[] adresler)
     {
         GameObject.ClearScene();
         Input.touches = new Touch[0];
-        Input.heldKey = null;
         Time.time = 0;
         Time.deltaTime = 1f / 60;
         Screen.width = 1080;
@@ -85,6 +85,7 @@ public class Motor
         davranislar.ForEach(d => Mesaj(d, "Update"));
         for (int i = 0; i < Input.touches.Length; i++)
             Input.touches[i].position += Input.touches[i].deltaPosition;
+        Input.heldBefore = Input.heldKey;
         Time.time += Time.deltaTime;
     }
 

@@ -251,7 +251,7 @@ public class Ana : MonoBehaviour {
             }
             else
             {
-                if (BulunduguAlan != BulunduguAlan_esk)
+                if (BulunduguAlan != BulunduguAlan_esk || HedefSecilen != HedefSecilen_esk)
                 {
                     switch (BulunduguAlan)
                     {
@@ -336,7 +336,7 @@ public class Ana : MonoBehaviour {
                         _Kamera.EF_DonmeAcisi = 360;
                         _Kamera.EA_DonmeAcisi = -360;
                     }
-                    if (BulunduguAlan != BulunduguAlan_esk)
+                    if (BulunduguAlan != BulunduguAlan_esk || HedefSecilen != HedefSecilen_esk)
                     {
                         _Kamera.EA_EgimAcisi = Metotlar.bul_eA_EgimAcisi(BulunduguAlan);
 

@@ -30,8 +30,8 @@ public class Ana_Sahne2 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        // GetKey stays true while held, so the scene load may be asked for on more than one frame.
-        if (Input.GetKey("escape"))
+        // GetKeyDown, not GetKey: escape that left the help or web scene may still be held here.
+        if (Input.GetKeyDown("escape"))
         {
             Application.LoadLevel("Sahne_1");
         }

@@ -19,6 +19,7 @@ public abstract class SahneTesti : IDisposable
     {
         Console.SetOut(cikti);
         Environment.SetEnvironmentVariable("LANG", "C.UTF-8");
+        Input.heldKey = Input.heldBefore = null;
     }
 
     public void Dispose() => Console.SetOut(eskiCikti);

@@ -93,6 +93,11 @@ public class SahneTestleri : SahneTesti
         Assert.Equal(6f, Kam.Uzaklik);
         Assert.Equal(2f, Kam.EgimAcisi);
 
+        // Back to target 0 in the same zone: that zone's parts and lowest tilt come back.
+        Oynat("call bas_btn_G 0", "frames 1");
+        Assert.Equal("Nesne_0 Nesne_1", Gorunenler());
+        Assert.Equal(-89f, Kam.EA_EgimAcisi);
+
         Oynat("call bas_btn_G 2", "frames 400");
         Assert.Equal("_rsm_btn_G_a2", Resim("_btn_G2"));
         Assert.Equal(new Vector3(0, 0, 0), Kam.KamHedef);
@@ -224,7 +229,13 @@ public class SahneTestleri : SahneTesti
             Oynat("call " + dugmeler[i]);
             Assert.Equal("Sahne_" + (i + 1 + (i > 0 ? 1 : 0)), Application.requestedLevel);
         }
+        // Escape still held from the help scene does not leave the menu; a new press does.
+        Kur("Ana_Sahne3");
         Oynat("key escape", "frames 1");
+        Kur("Ana_Sahne2");
+        Oynat("frames 2");
+        Assert.Null(Application.requestedLevel);
+        Oynat("key", "frames 1", "key escape", "frames 1");
         Assert.Equal("Sahne_1", Application.requestedLevel);
     }
 

@@ -14,6 +14,8 @@ namespace UnityEngine
     {
         public static Touch[] touches = new Touch[0];
         public static string heldKey;
+        // The key held in the frame before; a key is down only in the first frame it is held.
+        public static string heldBefore;
 
         public static int touchCount => touches.Length;
 
@@ -21,6 +23,8 @@ namespace UnityEngine
         public static Touch GetTouch(int index) => touches[index];
 
         public static bool GetKey(string name) => name == heldKey;
+
+        public static bool GetKeyDown(string name) => name == heldKey && name != heldBefore;
     }
 
     public static class Time
