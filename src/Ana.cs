@@ -84,7 +84,7 @@ public class Ana : MonoBehaviour {
 
     #region Bilgi
 
-    bool BigiPenceresiAcik;
+    bool BilgiPenceresiAcik;
     public Button _btn_Bilgi;
     public Sprite _rsm_btn_Bilgi_a;
     public Sprite _rsm_btn_Bilgi_p;
@@ -140,7 +140,7 @@ public class Ana : MonoBehaviour {
 
         #region Bilgi
 
-        BigiPenceresiAcik = false;
+        BilgiPenceresiAcik = false;
         GameObject.Find("img_bilgi_icerik").GetComponent<RectTransform>().localPosition = new Vector3(0, 0, 0);
 
         #endregion
@@ -315,7 +315,7 @@ public class Ana : MonoBehaviour {
         }
         else
         {
-            if (BigiPenceresiAcik)
+            if (BilgiPenceresiAcik)
             {
                 _Kamera.ayr_Izinler(false, false, true, false, false);
             }
@@ -639,12 +639,12 @@ public class Ana : MonoBehaviour {
     }
 
     /// <summary>
-    /// Call after BigiPenceresiAcik has been flipped; the title and the Notlar or Notlar_eng image
+    /// Call after BilgiPenceresiAcik has been flipped; the title and the Notlar or Notlar_eng image
     /// are taken for the current button, and opening it leaves measured mode.
     /// </summary>
     void ackapa_BilgiPenceresi()
     {
-        if (BigiPenceresiAcik)
+        if (BilgiPenceresiAcik)
         {
             _btn_Bilgi.image.sprite = _rsm_btn_Bilgi_a;
             GameObject.Find("txt_bilgi_baslik").GetComponent<Text>().text = Ardiye.yaz_BilgiBaslik(SecilenG, Turkce);
@@ -662,7 +662,7 @@ public class Ana : MonoBehaviour {
         // "Basla" is set on every call and "Sakla" follows the open state; both are Animator
         // parameters that must exist.
         bilgipenceresi_animator.SetBool("Basla", true);
-        bilgipenceresi_animator.SetBool("Sakla", !BigiPenceresiAcik);
+        bilgipenceresi_animator.SetBool("Sakla", !BilgiPenceresiAcik);
         GameObject.Find("img_bilgi_icerik").GetComponent<RectTransform>().localPosition = new Vector3(0, 0, 0);
     }
 
@@ -718,7 +718,7 @@ public class Ana : MonoBehaviour {
 
             // The info panel is closed when entering measured mode; bas_Bilgi flips the state, so
             // it is only called when the panel is open.
-            if (BigiPenceresiAcik)
+            if (BilgiPenceresiAcik)
             {
                 bas_Bilgi();
             }
@@ -782,7 +782,7 @@ public class Ana : MonoBehaviour {
         SecilenG = Secim;
         TumBtnGEtkisiz(SecilenG);
 
-        if (BigiPenceresiAcik)
+        if (BilgiPenceresiAcik)
         {
             ackapa_BilgiPenceresi();
         }
@@ -867,7 +867,7 @@ public class Ana : MonoBehaviour {
     /// </summary>
     public void bas_Bilgi()
     {
-        BigiPenceresiAcik = !BigiPenceresiAcik;
+        BilgiPenceresiAcik = !BilgiPenceresiAcik;
         ackapa_BilgiPenceresi();
     }
 

@@ -8,7 +8,7 @@ public class Metotlar : MonoBehaviour {
 	/// </summary>
 	public static int sor_Yonleri(Vector3 Vektor_0, Vector3 Vektor_1)
 	{
-		int hmmacim = 0;
+		int yon = 0;
 		Vector3 sonucvektor = Vektor_0 + Vektor_1;
 		Vector3 farkvektor = Vektor_0 - Vektor_1;
 		float sonucdeger = Vector3.Distance(sonucvektor, new Vector3(0,0,0));
@@ -16,18 +16,18 @@ public class Metotlar : MonoBehaviour {
 
 		if(sonucdeger < farkdeger)
 		{
-			hmmacim = 0;
+			yon = 0;
 		}
 		else if(sonucdeger == farkdeger)
 		{
-			hmmacim = -1;
+			yon = -1;
 		}
 		else
 		{
-			hmmacim = 1;
+			yon = 1;
 		}
 
-		return hmmacim;
+		return yon;
 	}
 
 	/// <summary>
