@@ -8,8 +8,7 @@ public class Ardiye : MonoBehaviour {
 	/// </summary>
 	public static float hsp_Halay(ref float YukseklikSatir, float YukseklikSatirOrani, int sayEleman, float YukseklikEleman)
 	{
-		float sonuc = 0;
-		sonuc = (sayEleman*YukseklikEleman)*YukseklikSatirOrani;
+		float sonuc = (sayEleman*YukseklikEleman)*YukseklikSatirOrani;
 		sonuc = (Screen.height+sonuc)*0.5f;
 		sonuc = 1 - sonuc/Screen.height;
 

@@ -93,13 +93,11 @@ public class KameraTavaf : MonoBehaviour {
 		{
 			// With no touch, GetTouch(0) throws; the empty catch makes that a frame with zero
 			// steps.
-			Touch dokunma = new Touch();
-			dokunma = Input.GetTouch(0);
+			Touch dokunma = Input.GetTouch(0);
 			if(Input.touchCount > 1)
 			{
 				//Uzaklık
-				Touch dokunma1 = new Touch();
-				dokunma1 = Input.GetTouch(1);
+				Touch dokunma1 = Input.GetTouch(1);
 				if(XZK_faal)
 					hsp_AdimXZK(dokunma,dokunma1);
 				

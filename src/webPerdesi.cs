@@ -18,7 +18,7 @@ public class webPerdesi : MonoBehaviour
         _URL = "http://www.google.com";
         kon_Yukari = 5;
         // Left inset is 12% of width: 1080 gives 129.
-        kon_Sol = (int)((float)Screen.width * 0.12f);
+        kon_Sol = (int)(Screen.width * 0.12f);
         kon_Asagi = 5;
         kon_sag = 5;
     }
