@@ -2,7 +2,8 @@ using UnityEngine;
 using System.Linq;
 using Xunit;
 
-// Jobs 9 to 11 of shared/JOBS.md and the rules of KameraTavaf, Nesne, Metotlar and Ardiye.
+// KameraTavaf's own calls, Nesne's fade and the helpers, and the rules of KameraTavaf, Nesne,
+// Metotlar and Ardiye.
 public class BetikTestleri : SahneTesti
 {
     [Fact]

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 8 and 12 to 17 of shared/JOBS.md, through the start program's scenes and frames.
+// The main scene and the other scenes, through the start program's scenes and frames.
 public class SahneTestleri : SahneTesti
 {
     static Ana Ana => Bul<Ana>("Ana");
